@@ -1,0 +1,220 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+namespace ZALVITIA{
+	/// <summary>
+	/// Routes UI clicks to category choice, pause, quit, buffer slots and clip playback on the
+	/// Animator taken from player in Start.
+	/// </summary>
+	public class backupscript : MonoBehaviour {
+
+		public string data;
+		private int i;
+		public Animator anim;
+		public GameObject player;
+		public Vector3 pos;
+		public Quaternion rot;
+		public string animn,cat,clip;
+		public bool editlabel,changespeed;
+		public bool emptybuffer;
+		public float speed=1;
+		public float st,shuffletime=30;
+		public bool AUTOSHUFFLE;
+		public int rcnt=1;
+		public GameObject panel1,panel2,panel3;
+		public GameObject evpl,slider,sllabel;
+		public GameObject robos;
+		public Sprite butnimg,emspr;
+		public AudioSource aud;
+		public string roboname;
+		public bool toglPlayMix;
+		public GameObject sp,spdy,plyr,curplyr;
+		public GameObject[] plyrs;
+		public int pcount;
+
+		public void switchplyr()
+		{
+			sp=Instantiate(spdy,curplyr.transform.position,curplyr.transform.rotation)as GameObject;
+			curplyr.SetActive(false);
+		}
+
+		// Use this for initialization
+		void Start () {
+
+			curplyr=GameObject.Find("Alpha@Alpha_1");
+			st=shuffletime;
+			anim=player.gameObject.transform.GetComponent<Animator>();
+			pos= player.gameObject.transform.position;
+			rot=player.gameObject.transform.rotation;
+			anim.feetPivotActive=60;
+			rcnt++;
+			pcount++;
+
+		}
+		// Update is called once per frame
+		void Update () {
+			// recorder.plyr is reassigned every frame, so it follows whichever object clicked or
+			// playAnim last stored in robos.
+			recorder.plyr=robos;
+			// Speed changes from the slider or the pause button are applied here, on the frame
+			// after the flag is set.
+			if(changespeed)
+			{
+				anim.speed=speed;
+				changespeed=false;
+				print("speed chhanged");
+				data=(speed).ToString();
+				print(speed);
+			}
+
+		}
+
+		public void OnValueChanged(float cspeed) {
+
+			speed=slider.GetComponent<Slider>().value;
+			sllabel.GetComponent<Text>().text="Speed : "+ speed.ToString(); 
+			changespeed=true;
+			print(cspeed);
+		}
+
+		void OnGUI(){
+
+			GUI.Box (new Rect(0, 10, 75, 50), (data));
+		}
+		public void clicked(string buttonID){
+			 aud.Play();
+			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
+			string id=myEventSystem.name;
+			// A buffer-tagged button is reset to the empty sprite and name only while emptybuffer
+			// is armed, and only one slot is cleared per arming.
+			if(myEventSystem.tag=="buffer" && emptybuffer)
+			{
+				print("emptying buffer");
+				myEventSystem.name="buffer";
+				myEventSystem.GetComponent<Image>().sprite=emspr;
+				emptybuffer=false;
+			}
+			else if(myEventSystem.name=="117_"||myEventSystem.name=="134_"||myEventSystem.name=="105_"||myEventSystem.name=="131_"||myEventSystem.name=="135_"||myEventSystem.name=="100_")
+			{
+				cat=myEventSystem.name;
+				print (cat);
+				print("pressed");
+
+					roboname="Alpha@Alpha_1";
+					robos= GameObject.Find(roboname);
+					plyr=robos;
+
+
+			}
+			else if (myEventSystem.name=="pause"){
+
+				// Pause sets a near-zero speed through the same changespeed path as the slider.
+				speed=0.001f;
+				changespeed=true;
+			}
+			else if (myEventSystem.name=="exit"){
+				
+				Application.Quit();
+			}else if(myEventSystem.name=="emptybuffer")
+			{
+
+				if(!emptybuffer)
+				{
+					emptybuffer=true;
+				}
+			}
+			else
+			{
+
+				// Any other button is taken as a clip. playAnim does nothing unless cat+clip names
+				// a Base Layer state.
+				print ("calling playanim");
+				clip=myEventSystem.name;
+				animn=cat+clip;
+			playAnim(animn);
+			}
+
+
+			print (id);
+			data=id;
+			i++;
+			if(editlabel==true){
+
+				myEventSystem.GetComponentInChildren<Text>().text="clicked";
+			}
+		}
+		public void buffer(){
+
+
+			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
+			string id=myEventSystem.name;
+
+
+
+			// While armed, a filled slot is cleared back to "buffer". Otherwise a slot named after
+			// a state replays it, and a slot with no matching state stores the last animn.
+			if(myEventSystem.name!="buffer" && emptybuffer)
+			{
+				emptybuffer=false;
+				myEventSystem.name="buffer";
+				myEventSystem.GetComponentInChildren<Text>().text=myEventSystem.name;
+				myEventSystem.GetComponent<Image>().sprite=emspr;
+			}
+			else{
+			if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(myEventSystem.name)))
+			{
+				anim.CrossFade(myEventSystem.name,0.0001f);
+
+			}else if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(animn))) {
+				
+				// The stored state lives in the button's name, which the next press looks up.
+				myEventSystem.name=animn;
+				myEventSystem.GetComponentInChildren<Text>().text="Id#"+myEventSystem.name;
+				myEventSystem.GetComponent<Image>().sprite=butnimg;
+			}
+			}
+		}
+		public  void playAnim(string animName){
+			if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(animName)))
+			{
+
+				AnimatorStateInfo animatorState = anim.GetNextAnimatorStateInfo(anim.GetLayerIndex("Base Layer"));
+
+				anim.speed=50f;
+				anim.Play(animatorState.GetHashCode(),0,0.00f);
+				anim.speed=0f;
+				anim.speed=speed;
+				if(toglPlayMix==true)
+				{
+					
+					rcnt++;
+
+				}
+				// The object named by rcnt must exist with a playcurrentclip component, or the
+				// next line throws. rcnt advances only while toglPlayMix is on.
+				roboname="Alpha@Alpha_"+rcnt.ToString();
+				robos= GameObject.Find(roboname);
+				curplyr=robos;
+				plyr=robos;
+				robos.GetComponent<playcurrentclip>().playall(animn,anim.speed);
+
+				// Wraps after use: at rcnt 9 with the toggle on, Alpha_10 plays and rcnt resets to
+				// 1.
+				if(rcnt>=10)
+				{
+					rcnt=1;
+				}
+				animatorState = anim.GetNextAnimatorStateInfo(anim.GetLayerIndex("Base Layer"));
+				data="pl:"+animatorState.length.ToString();
+			}
+
+		}
+
+		public void togleplaymix()
+		{
+			toglPlayMix=!toglPlayMix;
+		}
+	}
+
+}

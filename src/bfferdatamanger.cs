@@ -1,0 +1,84 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Copies each bufParent child's name and label into arrays that must hold at least the child
+/// count.
+/// </summary>
+public class bfferdatamanger : MonoBehaviour {
+	public Transform bufParent;
+	public GameObject load;
+	public static string[] bfnames;
+
+
+	public string[] bfnames_dbg,bftext;
+	public int c;
+	public string buftext="none";
+
+	void Start () {
+
+		for(int i=0;i<=bufParent.childCount-1;i++)
+		{
+			if(bufParent.GetChild(i)!=null)
+			{
+				// c is never reset, so Start and each bufdatachanged call append after earlier
+				// entries.
+				bfnames_dbg[c]=bufParent.GetChild(i).name;
+				bftext[c]=bufParent.GetChild(i).GetComponentInChildren<Text>().text;
+				c++;
+
+			}
+
+		}
+
+	}
+
+	public void changeBufText()
+	{
+		GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
+		print("in change text");
+		// "none" means no label to apply.
+		if(buftext!="none")
+		{
+
+			myEventSystem.gameObject.GetComponentInChildren<Text>().text=buftext;
+		}
+	}
+	public void bufdatachanged()
+	{
+		for(int i=0;i<=bufParent.childCount-1;i++)
+		{
+			if(bufParent.GetChild(i)!=null)
+			{
+				bfnames_dbg[c]=bufParent.GetChild(i).name;
+				bftext[c]=bufParent.GetChild(i).GetComponentInChildren<Text>().text;
+				c++;
+
+			}
+
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	public void savebufnames()
+	{
+		load.gameObject.SetActive(true);
+		for(int i=0;i<=bufParent.childCount-1;i++)
+		{
+			if(bufParent.GetChild(i)!=null)
+			{
+				// Indexes by i, overwriting from slot zero before scene 1 loads.
+				bfnames_dbg[i]=bufParent.GetChild(i).name;
+				bftext[i]=bufParent.GetChild(i).GetComponentInChildren<Text>().text;
+
+			}
+
+		}
+		Application.LoadLevel(1);
+	}
+}
