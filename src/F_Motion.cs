@@ -77,13 +77,13 @@ public class F_Motion : MonoBehaviour
         if (myflg)
         {
 
-            magccl = Instantiate(mystical, gameObject.transform.position + new Vector3(0, 0.3f, 0), Quaternion.identity) as GameObject;
-            magccl.gameObject.transform.parent = gameObject.transform;
+            mycl = Instantiate(mystical, gameObject.transform.position + new Vector3(0, 0.3f, 0), Quaternion.identity) as GameObject;
+            mycl.gameObject.transform.parent = gameObject.transform;
             myflg = !myflg;
         }
         else
         {
-            Destroy(magccl);
+            Destroy(mycl);
             myflg = !myflg;
         }
     }

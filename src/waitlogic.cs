@@ -8,7 +8,7 @@ public class waitlogic : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	Example ();
+	StartCoroutine(Example ());
 		print(Time.time);
 	}
 	

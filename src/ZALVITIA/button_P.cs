@@ -172,7 +172,7 @@ namespace ZALVITIA{
 				AnimatorStateInfo animatorState = anim.GetNextAnimatorStateInfo(anim.GetLayerIndex("Base Layer"));
 
 				anim.speed=50f;
-				anim.Play(animatorState.GetHashCode(),0,0.00f);
+				anim.Play(Animator.StringToHash(animName),0,0.00f);
 				anim.speed=0f;
 				anim.speed=speed;
 				if(toglPlayMix==true)
