@@ -47,13 +47,13 @@ public class F_Motion : MonoBehaviour
 
     /// <summary>
     /// ch and av share the index ccount, so av needs an entry for every index ccount can reach. The
-    /// index wraps to 0 once it reaches ch.Length - 1.
+    /// index wraps to 0 once it reaches ch.Length.
     /// </summary>
     public void nextch_f()
     {
         ch[ccount].gameObject.SetActive(false);
         ccount++;
-        if (ccount >= ch.Length - 1)
+        if (ccount >= ch.Length)
         {
             ccount = 0;
         }

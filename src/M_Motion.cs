@@ -35,7 +35,7 @@ public class M_Motion : MonoBehaviour
     {
         ch[ccount].gameObject.SetActive(false);
         ccount++;
-        if (ccount >= ch.Length - 1)
+        if (ccount >= ch.Length)
         {
             ccount = 0;
         }

@@ -23,8 +23,8 @@ public class bfferdatamanger : MonoBehaviour {
 		{
 			if(bufParent.GetChild(i)!=null)
 			{
-				// c is never reset, so Start and each bufdatachanged call append after earlier
-				// entries.
+				// c counts the entries captured; bufdatachanged sets it back to 0 and captures
+				// them again.
 				bfnames_dbg[c]=bufParent.GetChild(i).name;
 				bftext[c]=bufParent.GetChild(i).GetComponentInChildren<Text>().text;
 				c++;
@@ -48,6 +48,7 @@ public class bfferdatamanger : MonoBehaviour {
 	}
 	public void bufdatachanged()
 	{
+		c=0;
 		for(int i=0;i<=bufParent.childCount-1;i++)
 		{
 			if(bufParent.GetChild(i)!=null)

@@ -16,9 +16,9 @@ public class control : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// GetKey is true on every held frame, so holding a key flips its character each frame.
+		// GetKeyDown is true on the frame a key goes down, so each press flips its character once.
 		// Keys are S, M, H and A.
-		if(Input.GetKey(KeyCode.S))
+		if(Input.GetKeyDown(KeyCode.S))
 		{
 			if(spidey.activeSelf)
 			{
@@ -28,7 +28,7 @@ public class control : MonoBehaviour {
 				spidey.SetActive(true);
 			}
 		}
-		if(Input.GetKey(KeyCode.M))
+		if(Input.GetKeyDown(KeyCode.M))
 		{
 			if(maya.activeSelf)
 			{
@@ -39,7 +39,7 @@ public class control : MonoBehaviour {
 			}
 		}
 		//hulk
-		if(Input.GetKey(KeyCode.H))
+		if(Input.GetKeyDown(KeyCode.H))
 		{
 			if(hulk.activeSelf)
 			{
@@ -51,7 +51,7 @@ public class control : MonoBehaviour {
 		}
 
 		//mario
-		if(Input.GetKey(KeyCode.A))
+		if(Input.GetKeyDown(KeyCode.A))
 		{
 			if(mario.activeSelf)
 			{

@@ -40,7 +40,7 @@ public class floor : MonoBehaviour {
 			for(int j=0;j<rows;j++)
 			{
 				// Even j places grey at (i,0,j) and black at (i,0,j+1). Odd j places black at
-				// (j,0,i) with axes swapped. Only grey tiles go under floorholder.
+				// (i,0,j). Only grey tiles go under floorholder.
 				if(j%2==0)
 				{
 					GameObject tileG=Instantiate(greytile,new Vector3(i,0,j),Quaternion.identity)as GameObject;
@@ -48,7 +48,7 @@ public class floor : MonoBehaviour {
 					tileG.transform.SetParent(floorholder);
 				}else
 				{
-					GameObject tileG=Instantiate(blacktile,new Vector3(j,0,i),Quaternion.identity)as GameObject;
+					GameObject tileG=Instantiate(blacktile,new Vector3(i,0,j),Quaternion.identity)as GameObject;
 				}
 			}
 		}

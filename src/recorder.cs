@@ -67,7 +67,7 @@ public class recorder : MonoBehaviour {
 			if (GUI.Button(new Rect(280, 20, 200, 200), "Stop"))
 			{aud.Play();
                		canvas.SetActive(false);
-				stopplay();pauseflg = !pauseflg;
+				stopplay();pauseflg = false;
 			}
 
 		}

@@ -82,6 +82,12 @@ public class CharacterTests : Host
         c.changechr();
         Assert.True(c.objcts[0].activeSelf);
         Assert.Same(c.avtrs[0], c.anim.avatar);
+        f.nextch_f();
+        m.nextch_m();
+        Assert.True(f.ch[2].activeSelf && m.ch[2].activeSelf);
+        Assert.Same(m.av[2], m.M_Anim.avatar);
+        f.nextch_f();
+        Assert.True(f.ch[0].activeSelf && !f.ch[2].activeSelf);
     }
 
     [Fact]

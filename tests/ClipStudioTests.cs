@@ -200,6 +200,10 @@ public class ClipStudioTests : Host
         rec.ply();
         Assert.Equal(AnimatorRecorderMode.Playback, animator.recorderMode);
         Assert.True(rec.canvas.activeSelf);
+        Gui("Stop");
+        everyplay.SetActive(true);
+        Gui("Stop");
+        Assert.True(everyplay.activeSelf);
         rec.exit();
         Assert.False(Application.isPlaying);
     }

@@ -64,7 +64,9 @@ public class MenuTests : Host
         Assert.True(manager.ob2.activeSelf);
         Assert.True(icon.GetComponent<Image>().enabled);
         Input.held.UnionWith(new[] { KeyCode.S, KeyCode.M, KeyCode.H, KeyCode.A });
+        Input.pressed.UnionWith(Input.held);
         manager.toggleobj();
+        Frame();
         Frame();
         Assert.False(keys.spidey.activeSelf || keys.maya.activeSelf || keys.mario.activeSelf);
         Assert.True(keys.hulk.activeSelf);
@@ -83,8 +85,8 @@ public class MenuTests : Host
         {
             b.bufParent = slots.transform;
             b.load = Hidden("loading");
-            b.bfnames_dbg = new string[4];
-            b.bftext = new string[4];
+            b.bfnames_dbg = new string[2];
+            b.bftext = new string[2];
         });
         var secret = Add<seceret>("secret", s =>
         {
@@ -92,11 +94,12 @@ public class MenuTests : Host
             s.secbut = new GameObject("secret button");
         });
         Frame(0);
-        Assert.Equal(new[] { "117_walk", "buffer", null, null }, manager.bfnames_dbg);
+        Assert.Equal(new[] { "117_walk", "buffer" }, manager.bfnames_dbg);
         Assert.Equal("Id#117_walk", manager.bftext[0]);
         Assert.False(secret.secbut.activeSelf);
+        slots.transform.GetChild(1).name = "117_run";
         manager.bufdatachanged();
-        Assert.Equal("buffer", manager.bfnames_dbg[3]);
+        Assert.Equal(new[] { "117_walk", "117_run" }, manager.bfnames_dbg);
 
         var button = Labelled("button", "old");
         Select(button);
@@ -118,9 +121,9 @@ public class MenuTests : Host
         Assert.False(secret.secbut.activeSelf);
         Assert.Equal("jump", manager.buftext);
 
-        slots.transform.GetChild(1).name = "117_run";
+        slots.transform.GetChild(1).name = "117_jump";
         manager.savebufnames();
-        Assert.Equal("117_run", manager.bfnames_dbg[1]);
+        Assert.Equal("117_jump", manager.bfnames_dbg[1]);
         Assert.True(manager.load.activeSelf);
         Assert.Equal(1, Application.loadedLevel);
     }

@@ -130,8 +130,7 @@ public class SceneTests : Host
         });
         Frame(0);
         AssertAt(holder.transform.GetChild(0).gameObject, 0, 0, 0);
-        Assert.Equal(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 0) },
-            GameObject.scene.Where(g => g.name == "black(Clone)").Select(g => g.transform.position));
+        Assert.All(GameObject.scene.Where(g => g.name == "black(Clone)"), g => AssertAt(g, 0, 0, 1));
         Frame(2);
         Assert.NotEqual(shade, cam.backgroundColor);
         Frame(1);
