@@ -7,9 +7,6 @@ public class Rotate_F : MonoBehaviour
     public GameObject chr1;
     public GameObject chr2;
     public float yrot;
-    public Rotate_F()
-    {
-    }
 
     void Start()
     {
@@ -18,7 +15,7 @@ public class Rotate_F : MonoBehaviour
 
     void Update()
     {
-        base.gameObject.transform.GetComponentInChildren<Text>().text = "Character Rotation  " + this.yrot + "°";
+        gameObject.transform.GetComponentInChildren<Text>().text = "Character Rotation  " + yrot + "°";
     }
 
     public void OnValueChanged(float rot)
