@@ -37,13 +37,13 @@ public class bfferdatamanger : MonoBehaviour {
 
 	public void changeBufText()
 	{
-		GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
+		GameObject selected = EventSystem.current.currentSelectedGameObject;
 		print("in change text");
 		// "none" means no label to apply.
 		if(buftext!="none")
 		{
 
-			myEventSystem.gameObject.GetComponentInChildren<Text>().text=buftext;
+			selected.gameObject.GetComponentInChildren<Text>().text=buftext;
 		}
 	}
 	public void bufdatachanged()

@@ -84,20 +84,20 @@ namespace ZALVITIA{
 		}
 		public void clicked(string buttonID){
 			 aud.Play();
-			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
-			string id=myEventSystem.name;
+			GameObject selected = EventSystem.current.currentSelectedGameObject;
+			string id=selected.name;
 			// A buffer-tagged button is reset to the empty sprite and name only while emptybuffer
 			// is armed, and only one slot is cleared per arming.
-			if(myEventSystem.tag=="buffer" && emptybuffer)
+			if(selected.tag=="buffer" && emptybuffer)
 			{
 				print("emptying buffer");
-				myEventSystem.name="buffer";
-				myEventSystem.GetComponent<Image>().sprite=emspr;
+				selected.name="buffer";
+				selected.GetComponent<Image>().sprite=emspr;
 				emptybuffer=false;
 			}
-			else if(myEventSystem.name=="117_"||myEventSystem.name=="134_"||myEventSystem.name=="105_"||myEventSystem.name=="131_"||myEventSystem.name=="135_"||myEventSystem.name=="100_")
+			else if(selected.name=="117_"||selected.name=="134_"||selected.name=="105_"||selected.name=="131_"||selected.name=="135_"||selected.name=="100_")
 			{
-				cat=myEventSystem.name;
+				cat=selected.name;
 				print (cat);
 				print("pressed");
 
@@ -107,16 +107,16 @@ namespace ZALVITIA{
 
 
 			}
-			else if (myEventSystem.name=="pause"){
+			else if (selected.name=="pause"){
 
 				// Pause sets a near-zero speed through the same changespeed path as the slider.
 				speed=0.001f;
 				changespeed=true;
 			}
-			else if (myEventSystem.name=="exit"){
+			else if (selected.name=="exit"){
 				
 				Application.Quit();
-			}else if(myEventSystem.name=="emptybuffer")
+			}else if(selected.name=="emptybuffer")
 			{
 
 				if(!emptybuffer)
@@ -130,7 +130,7 @@ namespace ZALVITIA{
 				// Any other button is taken as a clip. playAnim does nothing unless cat+clip names
 				// a Base Layer state.
 				print ("calling playanim");
-				clip=myEventSystem.name;
+				clip=selected.name;
 				animn=cat+clip;
 			playAnim(animn);
 			}
@@ -141,37 +141,37 @@ namespace ZALVITIA{
 			i++;
 			if(editlabel==true){
 
-				myEventSystem.GetComponentInChildren<Text>().text="clicked";
+				selected.GetComponentInChildren<Text>().text="clicked";
 			}
 		}
 		public void buffer(){
 
 
-			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
-			string id=myEventSystem.name;
+			GameObject selected = EventSystem.current.currentSelectedGameObject;
+			string id=selected.name;
 
 
 
 			// While armed, a filled slot is cleared back to "buffer". Otherwise a slot named after
 			// a state replays it, and a slot with no matching state stores the last animn.
-			if(myEventSystem.name!="buffer" && emptybuffer)
+			if(selected.name!="buffer" && emptybuffer)
 			{
 				emptybuffer=false;
-				myEventSystem.name="buffer";
-				myEventSystem.GetComponentInChildren<Text>().text=myEventSystem.name;
-				myEventSystem.GetComponent<Image>().sprite=emspr;
+				selected.name="buffer";
+				selected.GetComponentInChildren<Text>().text=selected.name;
+				selected.GetComponent<Image>().sprite=emspr;
 			}
 			else{
-			if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(myEventSystem.name)))
+			if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(selected.name)))
 			{
-				anim.CrossFade(myEventSystem.name,0.0001f);
+				anim.CrossFade(selected.name,0.0001f);
 
 			}else if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(animn))) {
 				
 				// The stored state lives in the button's name, which the next press looks up.
-				myEventSystem.name=animn;
-				myEventSystem.GetComponentInChildren<Text>().text="Id#"+myEventSystem.name;
-				myEventSystem.GetComponent<Image>().sprite=butnimg;
+				selected.name=animn;
+				selected.GetComponentInChildren<Text>().text="Id#"+selected.name;
+				selected.GetComponent<Image>().sprite=butnimg;
 			}
 			}
 		}

@@ -79,19 +79,19 @@ namespace ZALVITIA{
 		}
 		public void clicked(string buttonID){
 			aud.Play();
-			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
-			string id=myEventSystem.name;
+			GameObject selected = EventSystem.current.currentSelectedGameObject;
+			string id=selected.name;
 			// Clears one buffer-tagged slot only while emptybuffer is armed, then disarms.
-			if(myEventSystem.tag=="buffer" && emptybuffer)
+			if(selected.tag=="buffer" && emptybuffer)
 			{
 				print("emptying buffer");
-				myEventSystem.name="buffer";
-				myEventSystem.GetComponent<Image>().sprite=emspr;
+				selected.name="buffer";
+				selected.GetComponent<Image>().sprite=emspr;
 				emptybuffer=false;
 			}
-			else if(myEventSystem.name=="117_"||myEventSystem.name=="134_"||myEventSystem.name=="105_"||myEventSystem.name=="131_"||myEventSystem.name=="135_"||myEventSystem.name=="100_")
+			else if(selected.name=="117_"||selected.name=="134_"||selected.name=="105_"||selected.name=="131_"||selected.name=="135_"||selected.name=="100_")
 			{
-				cat=myEventSystem.name;
+				cat=selected.name;
 				print (cat);
 				print("pressed");
 
@@ -101,15 +101,15 @@ namespace ZALVITIA{
 
 
 			}
-			else if (myEventSystem.name=="pause"){
+			else if (selected.name=="pause"){
 
 				speed=0.001f;
 				changespeed=true;
 			}
-			else if (myEventSystem.name=="exit"){
+			else if (selected.name=="exit"){
 
 				Application.Quit();
-			}else if(myEventSystem.name=="emptybuffer")
+			}else if(selected.name=="emptybuffer")
 			{
 
 				if(!emptybuffer)
@@ -121,7 +121,7 @@ namespace ZALVITIA{
 			{
 
 				print ("calling playanim");
-				clip=myEventSystem.name;
+				clip=selected.name;
 				animn=cat+clip;
 				playAnim(animn);
 			}
@@ -132,36 +132,36 @@ namespace ZALVITIA{
 			i++;
 			if(editlabel==true){
 
-				myEventSystem.GetComponentInChildren<Text>().text="clicked";
+				selected.GetComponentInChildren<Text>().text="clicked";
 			}
 		}
 		public void buffer(){
 
 
-			GameObject myEventSystem = EventSystem.current.currentSelectedGameObject;
-			string id=myEventSystem.name;
+			GameObject selected = EventSystem.current.currentSelectedGameObject;
+			string id=selected.name;
 
 
 
 			// While armed, a filled slot resets to "buffer". Otherwise the slot's name replays as
 			// a state, or an empty slot takes animn.
-			if(myEventSystem.name!="buffer" && emptybuffer)
+			if(selected.name!="buffer" && emptybuffer)
 			{
 				emptybuffer=false;
-				myEventSystem.name="buffer";
-				myEventSystem.GetComponentInChildren<Text>().text=myEventSystem.name;
-				myEventSystem.GetComponent<Image>().sprite=emspr;
+				selected.name="buffer";
+				selected.GetComponentInChildren<Text>().text=selected.name;
+				selected.GetComponent<Image>().sprite=emspr;
 			}
 			else{
-				if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(myEventSystem.name)))
+				if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(selected.name)))
 				{
-					anim.CrossFade(myEventSystem.name,0.0001f);
+					anim.CrossFade(selected.name,0.0001f);
 
 				}else if(anim.HasState(anim.GetLayerIndex("Base Layer"),Animator.StringToHash(animn))) {
 
-					myEventSystem.name=animn;
-					myEventSystem.GetComponentInChildren<Text>().text="Id#"+myEventSystem.name;
-					myEventSystem.GetComponent<Image>().sprite=butnimg;
+					selected.name=animn;
+					selected.GetComponentInChildren<Text>().text="Id#"+selected.name;
+					selected.GetComponent<Image>().sprite=butnimg;
 				}
 			}
 		}
