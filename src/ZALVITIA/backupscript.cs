@@ -10,7 +10,7 @@ namespace ZALVITIA{
 	public class backupscript : MonoBehaviour {
 
 		public string data;
-		private int i;
+		private int clickcount;
 		public Animator anim;
 		public GameObject player;
 		public Vector3 pos;
@@ -138,7 +138,7 @@ namespace ZALVITIA{
 
 			print (id);
 			data=id;
-			i++;
+			clickcount++;
 			if(editlabel==true){
 
 				selected.GetComponentInChildren<Text>().text="clicked";

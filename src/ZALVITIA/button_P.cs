@@ -10,7 +10,7 @@ namespace ZALVITIA{
 	public class button_P : MonoBehaviour {
 
 		public string data;
-		private int i;
+		private int clickcount;
 		public Animator anim;
 		public GameObject player;
 		public Vector3 pos;
@@ -129,7 +129,7 @@ namespace ZALVITIA{
 
 			print (id);
 			data=id;
-			i++;
+			clickcount++;
 			if(editlabel==true){
 
 				selected.GetComponentInChildren<Text>().text="clicked";
