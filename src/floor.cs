@@ -44,11 +44,11 @@ public class floor : MonoBehaviour {
 				if(j%2==0)
 				{
 					GameObject tileG=Instantiate(greytile,new Vector3(i,0,j),Quaternion.identity)as GameObject;
-					GameObject tileB=Instantiate(blacktile,new  Vector3(i,0,j+1),Quaternion.identity)as GameObject;
+					Instantiate(blacktile,new Vector3(i,0,j+1),Quaternion.identity);
 					tileG.transform.SetParent(floorholder);
 				}else
 				{
-					GameObject tileG=Instantiate(blacktile,new Vector3(i,0,j),Quaternion.identity)as GameObject;
+					Instantiate(blacktile,new Vector3(i,0,j),Quaternion.identity);
 				}
 			}
 		}

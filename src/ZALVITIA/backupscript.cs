@@ -148,7 +148,6 @@ namespace ZALVITIA{
 
 
 			GameObject selected = EventSystem.current.currentSelectedGameObject;
-			string id=selected.name;
 
 
 

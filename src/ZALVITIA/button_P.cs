@@ -139,7 +139,6 @@ namespace ZALVITIA{
 
 
 			GameObject selected = EventSystem.current.currentSelectedGameObject;
-			string id=selected.name;
 
 
 
