@@ -16,7 +16,7 @@ public class playvid : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Calculate index
-		int animationStep = (int)(Time.time * 1) % frames.Length;
+		int animationStep = (int)Time.time % frames.Length;
 		// Set current frame
 		transform.GetComponent<Renderer>().material.mainTexture = frames [animationStep];
 	}

@@ -20,7 +20,7 @@ public class recorder : MonoBehaviour {
 
 	public int sizeMultiplier = 1;
 	public float capdelay = 0.03f;
-	public float speed = 1f; // 1
+	public float speed = 1f;
 
     public bool pauseflg;
     public GameObject evpl;
